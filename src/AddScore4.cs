@@ -1,0 +1,117 @@
+using UnityEngine;
+using System.Security;
+
+/// <summary>
+/// Sits on the object that crates and the player bump into; counts crate hits and player hits, then
+/// saves totals and loads the game-over or next-level scene.
+/// </summary>
+public class AddScore4  : MonoBehaviour {
+//point declare
+	public GameObject Character;
+	public GameObject ochko1;
+	public GameObject explosion;
+	public int tablica;
+	public int tablica2;
+	public int tablica4;
+
+	public int tablica5;
+	public int tablica3;
+	public ParticleSystem booms;
+	public int ur4;
+	public GameObject ochko2;
+//point declare
+void Start () {
+//point start
+Character = GameObject.Find("Character");
+//point start
+}
+
+void FixedUpdate () {
+//point fixedupdate
+if (ur4 > 11) {
+NextLevel4();
+}
+//point fixedupdate
+}
+void Update () {
+//point update
+if (Character.GetComponent<Scores>().scor > tablica) {
+GameOver();
+}
+// Two stone-crate hits in one frame set tablica4 to 2; resetting it here means the next hit starts
+// from 1 again.
+if (tablica4 > 1) {
+Ochki2();
+}
+//point update
+}
+void OnCollisionEnter2D (Collision2D coll) {
+//point collision
+if (coll.gameObject.name == "cub 1") {
+Destroy(coll.gameObject);
+Instantiate(ochko1, transform.position, transform.rotation);
+Instantiate(explosion, transform.position, transform.rotation);
+Instantiate(booms, transform.position, transform.rotation);
+//point 2
+
+tablica2 = (tablica2+1);
+
+
+Character.GetComponent<Scores>().yashikov = (Character.GetComponent<Scores>().yashikov+1);
+// Stone crates add 2 each to yashikKamen, so two stone crates and 8 plain crates give 12 and end
+// the level.
+ur4 = (Character.GetComponent<Scores>().yashikov + Character.GetComponent<Scores>().yashikKamen);
+}
+if (coll.gameObject.name == "Character") {
+Character.GetComponent<Scores>().scor = (Character.GetComponent<Scores>().scor+1);
+tablica = (tablica + 1);
+
+tablica3 = (tablica3 + Character.GetComponent<Scores>().scor);
+}
+else 
+if (coll.gameObject.name == "Trava") {
+tablica = (tablica -1);
+tablica3 = (tablica3 -Character.GetComponent<Scores>().scor);
+}
+if (coll.gameObject.name == "cub 2") {
+tablica4 = (tablica4+1);
+// The first hit on a "cub 2" crate only counts; it is destroyed when the counter reaches 2 before
+// Update resets it.
+if (tablica4 > 1) {
+Destroy(coll.gameObject);
+}
+Instantiate(ochko2, transform.position, transform.rotation);
+Instantiate(booms, transform.position, transform.rotation);
+Instantiate(explosion, transform.position, transform.rotation);
+Character.GetComponent<Scores>().yashikKamen = (Character.GetComponent<Scores>().yashikKamen+2);
+}
+//point collision
+}
+void Ochki2 () {
+tablica4 = 0;
+}
+void GameOver () {
+
+
+// Best score is only overwritten when this run beat it; a missing key reads as 0.
+if (Character.GetComponent<Scores>().scor > PlayerPrefs.GetInt("tablica")) {
+PlayerPrefs.SetInt("tablica", Character.GetComponent<Scores>().scor);
+}
+
+// LoadLevel takes effect after this frame, so the saves below still run.
+Application.LoadLevel("GameOver_lvl4");
+PlayerPrefs.SetInt("tablica3", Character.GetComponent<Scores>().scor);
+PlayerPrefs.SetInt("tablica2", tablica2);
+PlayerPrefs.SetInt("tablica4", Character.GetComponent<Scores>().yashikKamen);
+}
+void NextLevel4 () {
+if(ur4 > 11) {
+// Build index 12 is the scene after this level; the saves below run either way.
+Application.LoadLevel(12);
+}
+PlayerPrefs.SetInt("tablica3", Character.GetComponent<Scores>().scor);
+PlayerPrefs.SetInt("tablica2", tablica2);
+PlayerPrefs.SetInt("tablica4", Character.GetComponent<Scores>().yashikKamen);
+PlayerPrefs.SetInt("ur4", ur4);
+}
+}

@@ -1,0 +1,96 @@
+using UnityEngine;
+using System.Security;
+
+/// <summary>
+/// Same crate and hit counting as AddScore4, but only plain crates count, stone crates are ignored.
+/// </summary>
+public class AddScore4_110  : MonoBehaviour {
+//point declare
+	public GameObject Character;
+	public GameObject ochko1;
+	public GameObject explosion;
+	public int tablica;
+	public int tablica2;
+
+	public int tablica3;
+	public ParticleSystem booms;
+	public int ur10;
+//point declare
+void Start () {
+//point start
+Character = GameObject.Find("Character");
+//point start
+}
+
+void FixedUpdate () {
+//point fixedupdate
+if (ur10 > 5) {
+NextLevel2();
+}
+//point fixedupdate
+}
+void Update () {
+//point update
+if (Character.GetComponent<Scores>().scor > tablica) {
+GameOver();
+}
+//point update
+}
+void OnCollisionEnter2D (Collision2D coll) {
+//point collision
+if (coll.gameObject.name == "cub 1") {
+Destroy(coll.gameObject);
+Instantiate(ochko1, transform.position, transform.rotation);
+Instantiate(explosion, transform.position, transform.rotation);
+Instantiate(booms, transform.position, transform.rotation);
+//point 2
+
+tablica2 = (tablica2+1);
+
+
+Character.GetComponent<Scores>().yashikov = (Character.GetComponent<Scores>().yashikov+1);
+// Read straight from yashikov, so crates counted in earlier scenes on the same Character also
+// count here.
+ur10 = (Character.GetComponent<Scores>().yashikov);
+}
+if (coll.gameObject.name == "Character") {
+Character.GetComponent<Scores>().scor = (Character.GetComponent<Scores>().scor+1);
+tablica = (tablica + 1);
+
+tablica3 = (tablica3 + Character.GetComponent<Scores>().scor);
+}
+else 
+if (coll.gameObject.name == "Trava") {
+tablica = (tablica -1);
+tablica3 = (tablica3 -Character.GetComponent<Scores>().scor);
+}
+//point collision
+}
+void GameOver () {
+
+
+
+if (Character.GetComponent<Scores>().scor > PlayerPrefs.GetInt("tablica")) {
+PlayerPrefs.SetInt("tablica", Character.GetComponent<Scores>().scor);
+}
+// LoadLevel is applied after this frame, so the saves and the button check below still run.
+Application.LoadLevel("GameOver_lvl4_10");
+PlayerPrefs.SetInt("tablica3", Character.GetComponent<Scores>().scor);
+PlayerPrefs.SetInt("tablica2", tablica2);
+// GUI.Button only draws from OnGUI; called from Update it has no GUI context here.
+if (GUI.Button(new Rect(360,20,130,30), "Select level")) {
+Application.LoadLevel(3);
+}
+}
+
+void NextLevel2 () {
+if(ur10 > 5) {
+// Build index 36 follows this level.
+Application.LoadLevel(36);
+}
+PlayerPrefs.SetInt("tablica3", Character.GetComponent<Scores>().scor);
+PlayerPrefs.SetInt("tablica2", tablica2);
+
+PlayerPrefs.SetInt("ur10", ur10);
+}
+}

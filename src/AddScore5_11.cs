@@ -1,0 +1,77 @@
+using UnityEngine;
+using System.Security;
+
+/// <summary>
+/// Counts plain crates only, with the shortest goal of these levels.
+/// </summary>
+public class AddScore5_11  : MonoBehaviour {
+	public GameObject Character;
+	public GameObject ochko1;
+	public GameObject explosion;
+	public int tablica;
+	public int tablica2;
+	public int tablica3;
+	public ParticleSystem booms;
+	public int ur11;
+void Start () {
+Character = GameObject.Find("Character");
+}
+
+void FixedUpdate () {
+// The level ends after 4 plain crates.
+if (ur11 > 3) {
+NextLevel2();
+}
+}
+void Update () {
+// scor passes tablica only after a "Trava" hit has lowered tablica.
+if (Character.GetComponent<Scores>().scor > tablica) {
+GameOver();
+}
+}
+
+void OnCollisionEnter2D (Collision2D coll) {
+if (coll.gameObject.name == "cub 1") {
+Destroy(coll.gameObject);
+Instantiate(ochko1, transform.position, transform.rotation);
+Instantiate(explosion, transform.position, transform.rotation);
+Instantiate(booms, transform.position, transform.rotation);
+tablica2 = (tablica2+1);
+Character.GetComponent<Scores>().yashikov = (Character.GetComponent<Scores>().yashikov+1);
+ur11 = (Character.GetComponent<Scores>().yashikov);
+}
+if (coll.gameObject.name == "Character") {
+Character.GetComponent<Scores>().scor = (Character.GetComponent<Scores>().scor+1);
+tablica = (tablica + 1);
+tablica3 = (tablica3 + Character.GetComponent<Scores>().scor);
+}
+else 
+if (coll.gameObject.name == "Trava") {
+tablica = (tablica -1);
+tablica3 = (tablica3 -Character.GetComponent<Scores>().scor);
+}
+}
+void GameOver () {
+if (Character.GetComponent<Scores>().scor > PlayerPrefs.GetInt("tablica")) {
+PlayerPrefs.SetInt("tablica", Character.GetComponent<Scores>().scor);
+}
+// The scene switch happens after this frame, so the saves below still run.
+Application.LoadLevel("GameOver_lvl5_11");
+PlayerPrefs.SetInt("tablica3", Character.GetComponent<Scores>().scor);
+PlayerPrefs.SetInt("tablica2", tablica2);
+// GUI.Button only works inside OnGUI, and this is called from Update.
+if (GUI.Button(new Rect(360,20,130,30), "Select level")) {
+Application.LoadLevel(3);
+}
+}
+
+void NextLevel2 () {
+if(ur11 > 3) {
+// Build index 35 is the next scene.
+Application.LoadLevel(35);
+}
+PlayerPrefs.SetInt("tablica3", Character.GetComponent<Scores>().scor);
+PlayerPrefs.SetInt("tablica2", tablica2);
+PlayerPrefs.SetInt("ur11", ur11);
+}
+}

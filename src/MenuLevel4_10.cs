@@ -1,0 +1,39 @@
+using UnityEngine;
+
+public class MenuLevel4_10 : MonoBehaviour
+{
+   
+    bool paused = false;
+
+    void Start()
+    {
+    }
+
+    void OnGUI()
+    {
+        if (GUI.Button(new Rect(Screen.width / 100, 10, 130, 40), "Restart"))
+        {
+            // Same build index as the Restart in Menu5_lvl4_10.
+            Application.LoadLevel(30);
+        }
+        if (GUI.Button(new Rect(Screen.width / 100, 50, 130, 40), "Select level"))
+      {
+            Application.LoadLevel(3);
+        }
+        if (GUI.Button(new Rect(Screen.width/ 100, 90, 130, 40), "Paused"))
+
+		{
+			// Time.timeScale is global and survives LoadLevel. The paused flag only tracks presses
+			// here.
+			if (!paused){
+				Time.timeScale = 0;
+				paused = true;
+			}else{
+				Time.timeScale = 1;
+				paused = false;
+			}
+			
+		}
+       
+    }
+}

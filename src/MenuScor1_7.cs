@@ -1,0 +1,53 @@
+using UnityEngine;
+
+public class MenuScor1_7 : MonoBehaviour {
+	
+	AddScore AddScore2;
+	public GUIStyle style;
+	public GUIStyle style2;
+	
+	public TextMesh bScore = new TextMesh();
+	public TextMesh bScoree = new TextMesh();
+	public TextMesh bScoree2 = new TextMesh();
+ 	
+	/// <summary>
+	/// PlayerPrefs.GetInt yields 0 for keys never written. Values are read only here, so scores
+	/// saved after this scene starts are not shown.
+	/// </summary>
+	void Awake(){
+		bScore.text =  " " + PlayerPrefs.GetInt("tablica");
+		bScoree.text =  " " + PlayerPrefs.GetInt("tablica2");
+		bScoree2.text =  " " + PlayerPrefs.GetInt("tablica3");
+	}
+	void Start () 
+{
+	
+}
+	void OnGUI () 
+	{
+		GUI.Box(new Rect(Screen.width /4 +100,Screen.height/2-130,240,170 ),"You win!",style2);
+	
+	// Centred in the 240-wide box at +100: 146 + 150/2 = 100 + 240/2 = 221 vs 220.
+	if(GUI.Button(new Rect(Screen.width /4 +146,Screen.height/2 -100,150,40 ),"Next level?",style))
+			{
+				Application.LoadLevel(25);
+			}
+		if(GUI.Button(new Rect(Screen.width /4 +160,Screen.height/2 -60,120,40 ),"Select level",style))
+			{
+				Application.LoadLevel(3);
+			}
+		if(GUI.Button(new Rect(Screen.width /4 +160,Screen.height/2 -20,120,40 ),"Exit",style))
+			{
+			    Application.Quit();
+			}
+		  if(GUI.Button(new Rect(Screen.width /4 +100,Screen.height/2 +40,240,40 ),"Record Touch the ball:"+bScore.text))
+			{
+			}
+		 if(GUI.Button(new Rect(Screen.width /4 +100,Screen.height/2 +80,240,40 ),"Boxes destroyed:" + bScoree.text))
+			{
+			}
+		if(GUI.Button(new Rect(Screen.width /4 +100,Screen.height/2 +120,240,40 ),"Touch ball:" + bScoree2.text))
+			{
+			} 
+    }
+}

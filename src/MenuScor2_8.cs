@@ -1,0 +1,55 @@
+using UnityEngine;
+
+public class MenuScor2_8 : MonoBehaviour {
+	
+	AddScore AddScore2;
+	public GUIStyle style;
+	public GUIStyle style2;
+	
+	public TextMesh bScore = new TextMesh();
+	public TextMesh bScoree = new TextMesh();
+	public TextMesh bScoree2 = new TextMesh();
+ 	
+	void Awake(){
+		// Unsaved keys show as " 0".
+		bScore.text =  " " + PlayerPrefs.GetInt("tablica");
+		bScoree.text =  " " + PlayerPrefs.GetInt("tablica2");
+		bScoree2.text =  " " + PlayerPrefs.GetInt("tablica3");
+	}
+	void Start () 
+	{
+	
+	}
+	/// <summary>
+	/// Rects are rebuilt on every OnGUI call from the current screen size. At 1024x768 the box
+	/// spans x 356 to 596 and y 254 to 424.
+	/// </summary>
+	void OnGUI () 
+	{
+		GUI.Box(new Rect(Screen.width /4 +100,Screen.height/2-130,240,170 ),"You win!",style2);
+		
+		if(GUI.Button(new Rect(Screen.width /4 +146,Screen.height/2 -100,150,40 ),"Next level?",style))
+			{
+				// Scene index depends on build order.
+				Application.LoadLevel(28);
+			}
+		if(GUI.Button(new Rect(Screen.width /4 +160,Screen.height/2 -60,120,40 ),"Select level",style))
+			{
+				Application.LoadLevel(3);
+			}
+		if(GUI.Button(new Rect(Screen.width /4 +160,Screen.height/2 -20,120,40 ),"Exit",style))
+			{
+			    Application.Quit();
+			}
+	
+		 if(GUI.Button(new Rect(Screen.width /4 +100,Screen.height/2 +40,240,40 ),"Record Touch the ball:"+bScore.text))
+			{
+			}
+		 if(GUI.Button(new Rect(Screen.width /4 +100,Screen.height/2 +80,240,40 ),"Boxes destroyed:" + bScoree.text))
+			{
+			}
+		if(GUI.Button(new Rect(Screen.width /4 +100,Screen.height/2 +120,240,40 ),"Touch ball:" + bScoree2.text))
+			{
+			} 
+    }
+}

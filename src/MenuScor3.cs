@@ -1,0 +1,56 @@
+using UnityEngine;
+
+public class MenuScor3 : MonoBehaviour {
+	
+	AddScore AddScore2;
+	public GUIStyle style;
+	public GUIStyle style2;
+	
+	public TextMesh bScore = new TextMesh();
+	public TextMesh bScoree = new TextMesh();
+	public TextMesh bScoree2 = new TextMesh();
+ 	
+	/// <summary>
+	/// Read once per scene load; an unsaved key gives 0.
+	/// </summary>
+	void Awake(){
+		bScore.text =  " " + PlayerPrefs.GetInt("tablica");
+		bScoree.text =  " " + PlayerPrefs.GetInt("tablica2");
+		bScoree2.text =  " " + PlayerPrefs.GetInt("tablica3");
+	}
+	void Start () 
+	{
+	
+	}
+	void OnGUI () 
+	{
+		GUI.Box(new Rect(Screen.width /4 +100,Screen.height/2-130,240,170 ),"You win!",style2);
+		
+		if(GUI.Button(new Rect(Screen.width /4 +146,Screen.height/2 -100,150,40 ),"Next level?",style))
+			{
+				// Build index; it shifts if scenes are reordered.
+				Application.LoadLevel(6);
+			}
+		if(GUI.Button(new Rect(Screen.width /4 +160,Screen.height/2 -60,120,40 ),"Select level",style))
+			{
+				Application.LoadLevel(3);
+			}
+		if(GUI.Button(new Rect(Screen.width /4 +160,Screen.height/2 -20,120,40 ),"Exit",style))
+			{
+			    Application.Quit();
+			}
+		
+		  if(GUI.Button(new Rect(Screen.width /4 +100,Screen.height/2 +40,240,40 ),"Record Touch the ball:"+bScore.text))
+			{
+			}
+		 if(GUI.Button(new Rect(Screen.width /4 +100,Screen.height/2 +80,240,40 ),"Boxes destroyed:" + bScoree.text))
+			{
+			}
+		// No style argument, so the three score rows use the default skin button, unlike the
+		// styled buttons above. Their click result is ignored.
+		if(GUI.Button(new Rect(Screen.width /4 +100,Screen.height/2 +120,240,40 ),"Touch ball:" + bScoree2.text))
+			{
+			}
+		
+    }
+}
