@@ -57,6 +57,7 @@ namespace UnityEngine
 		public int value;
 		public static implicit operator LayerMask(int value) { return new LayerMask { value = value }; }
 		public static implicit operator int(LayerMask mask) { return mask.value; }
+		public override string ToString() { return value.ToString(); }
 
 		static readonly string[] builtIn = { "Default", "TransparentFX", "Ignore Raycast", null, "Water", "UI" };
 
