@@ -30,7 +30,7 @@ public class MenuUroven_6_12 : MonoBehaviour {
 		
 		// Unlocks cascade from ur9: lvl11 to lvl13 open only when every earlier count in the chain
 		// also passes.
-		if(PlayerPrefs.GetInt("ur5")>7)
+		if(PlayerPrefs.GetInt("ur6")>15)
 		{
 			Destroy(GameObject.Find("lvl7destroy"));
 		}
@@ -83,7 +83,7 @@ public class MenuUroven_6_12 : MonoBehaviour {
 						}
 					}
 				
-					if(level1.HitTest(Input.GetTouch(x).position) && (PlayerPrefs.GetInt("ur5")>7) && Input.touchCount>0)
+					if(level1.HitTest(Input.GetTouch(x).position) && (PlayerPrefs.GetInt("ur6")>15) && Input.touchCount>0)
 					{
 						if(Input.GetTouch(x).phase == TouchPhase.Began) 
 						{
