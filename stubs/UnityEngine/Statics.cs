@@ -91,7 +91,8 @@ namespace UnityEngine
 
 	public static class Physics2D
 	{
-		/// <summary>Whether the segment crosses the box of an active Collider2D on a layer in the mask.</summary>
+		/// <summary>Whether the segment crosses into the box of an active Collider2D on a layer in the mask;
+		/// a box that the segment starts in is not hit.</summary>
 		public static bool Linecast(Vector2 start, Vector2 end, int layerMask)
 		{
 			foreach (GameObject g in EngineHost.scene)
@@ -107,6 +108,7 @@ namespace UnityEngine
 		{
 			float[] from = { a.x, a.y }, along = { b.x - a.x, b.y - a.y }, mid = { center.x, center.y }, half = { size.x / 2, size.y / 2 };
 			float enter = 0, leave = 1;
+			if (System.Math.Abs(from[0] - mid[0]) <= half[0] && System.Math.Abs(from[1] - mid[1]) <= half[1]) return false;
 			for (int i = 0; i < 2; i++)
 			{
 				float low = mid[i] - half[i] - from[i], high = mid[i] + half[i] - from[i];
