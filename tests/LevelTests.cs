@@ -89,4 +89,16 @@ public class LevelTests : GameTest
 		Assert.Equal(2, PlayerPrefs.GetInt("tablica"));
 		Assert.Equal(2, PlayerPrefs.GetInt("tablica3"));
 	}
+
+	[Theory]
+	[MemberData(nameof(Levels))]
+	public void GameOverKeepsAHigherBestTouchCount(string script, int level, string gameOver)
+	{
+		Level(script, level, "90", gameOver, 1);
+		PlayerPrefs.SetInt("tablica", 5);
+		Play("collide Ball : Character\ncollide Ball : Trava\nframe");
+		Assert.Equal(91, Application.loadedLevel);
+		Assert.Equal(5, PlayerPrefs.GetInt("tablica"));
+		Assert.Equal(1, PlayerPrefs.GetInt("tablica3"));
+	}
 }
