@@ -70,9 +70,9 @@ public class ScenePlayer
 			case "frame":
 				for (int n = args.Length == 0 ? 1 : int.Parse(args[0]); n > 0; n--) EngineHost.Frame();
 				break;
-			case "collide": EngineHost.Collide(Pair(rest)[0], Pair(rest)[1]); break;
-			case "enter": EngineHost.Enter(Pair(rest)[0], Pair(rest)[1]); break;
-			case "exit": EngineHost.Exit(Pair(rest)[0], Pair(rest)[1]); break;
+			case "collide": Contact(rest, EngineHost.Collide); break;
+			case "enter": Contact(rest, EngineHost.Enter); break;
+			case "exit": Contact(rest, EngineHost.Exit); break;
 			case "touch":
 				EngineHost.Touch(Number(args[0]), Number(args[1]), args.Length > 2 ? Parse<TouchPhase>(args[2]) : TouchPhase.Began);
 				break;
@@ -106,11 +106,11 @@ public class ScenePlayer
 		return g;
 	}
 
-	static GameObject[] Pair(string text)
+	static void Contact(string text, System.Action<GameObject, GameObject> contact)
 	{
 		string[] names = text.Split(" : ");
 		if (names.Length != 2) throw new System.FormatException("expected A : B");
-		return new[] { Object(names[0].Trim()), Object(names[1].Trim()) };
+		contact(Object(names[0].Trim()), Object(names[1].Trim()));
 	}
 
 	/// <summary>Makes the scene's objects, then sets their members, so that names may point forward.</summary>
