@@ -112,7 +112,7 @@ public class MenuTests : GameTest
 	/// <summary>A level-select page with buttons B1 to B7 at x 100 to 700 and every lock overlay.</summary>
 	void Select(string menu, int index, string last, params string[] progress)
 	{
-		Play(Targets.Replace("scene " + index + " S" + index + "\n", "") + "scene " + index + " Select\nobject Menu : " + menu +
+		Play(Targets + "scene " + index + " Select\nobject Menu : " + menu +
 			" level1=B1 level2=B2 level3=B3 level4=B4 level5=B5 level6=B6 " + last + "=B7\n" +
 			string.Concat(Enumerable.Range(1, 7).Select(i => "object B" + i + " : GUITexture pixelInset=" + 100 * i + ",0,50,50\n")) +
 			string.Concat(Enumerable.Range(2, 12).Select(i => "object lvl" + i + "destroy\n")));
