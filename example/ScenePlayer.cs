@@ -227,13 +227,22 @@ public class ScenePlayer
 	{
 		Rigidbody2D body = g.GetComponent<Rigidbody2D>();
 		EngineHost.Output(g.name + " at " + g.transform.position + (body == null ? "" : ", velocity " + body.velocity));
-		foreach (MonoBehaviour b in g.GetComponents<MonoBehaviour>())
+		foreach (Component c in g.GetComponents<Component>())
 		{
-			IEnumerable<string> fields = b.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)
-				.Select(f => f.Name + "=" + Text(f.GetValue(b)));
-			EngineHost.Output("  " + b.GetType().Name + ": " + string.Join(" ", fields));
+			if (c is Transform) continue;
+			System.Type type = c.GetType();
+			IEnumerable<string> members = type.GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => !bases.Contains(f.DeclaringType))
+				.Select(f => f.Name + "=" + Text(f.GetValue(c)))
+				.Concat(type.GetProperties(BindingFlags.Public | BindingFlags.Instance)
+					.Where(p => p.CanRead && p.GetIndexParameters().Length == 0 && !bases.Contains(p.DeclaringType))
+					.Select(p => p.Name + "=" + Text(p.GetValue(c))));
+			if (c is Behaviour) members = members.Append("enabled=" + Text(((Behaviour)c).enabled));
+			EngineHost.Output("  " + type.Name + ": " + string.Join(" ", members));
 		}
 	}
+
+	/// <summary>The stand-in's base classes, whose members every component shares.</summary>
+	static readonly System.Type[] bases = { typeof(Object), typeof(Component), typeof(Behaviour), typeof(MonoBehaviour) };
 
 	static string Text(object value)
 	{

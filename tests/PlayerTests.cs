@@ -62,6 +62,17 @@ public class PlayerTests : GameTest
 	}
 
 	[Fact]
+	public void ShowPrintsEachComponentsStateButTheTransform()
+	{
+		Play(Scene + "\nbutton Fire1\nframe\nenter Enemy : Rocket(Clone)\nframe\nshow Player\nshow Gun\nshow Score\nenter Water : Player\nframe\nshow Camera");
+		Assert.Contains("  Animator: trigger=Shoot enabled=True", output);
+		Assert.Contains("  AudioSource: isPlaying=True enabled=True", output);
+		Assert.Contains("  GUIText: text=Score: 100 enabled=True", output);
+		Assert.Contains("  CameraFollow: enabled=False", output);
+		Assert.DoesNotContain(output, line => line.Contains("Transform:"));
+	}
+
+	[Fact]
 	public void EnemyWithHitPointsLeftSurvivesAHit()
 	{
 		Play(Scene + "\nbutton Fire1\nframe");
