@@ -13,18 +13,20 @@ public class MenuLevel5 : MonoBehaviour
     {
         if (GUI.Button(new Rect(Screen.width / 100, 10, 130, 40), "Restart"))
         {
+            Time.timeScale = 1;
             // Same build index as the Restart in Menu5_lvl5.
             Application.LoadLevel(7);
         }
         if (GUI.Button(new Rect(Screen.width / 100, 50, 130, 40), "Select level"))
       {
+            Time.timeScale = 1;
             Application.LoadLevel(3);
         }
         if (GUI.Button(new Rect(Screen.width/ 100, 90, 130, 40), "Paused"))
 
 		{
-			// Time.timeScale is global and survives LoadLevel. The paused flag only tracks presses
-			// here.
+			// Time.timeScale is global and survives LoadLevel, so Restart and Select level set it back
+			// to 1; the paused flag only tracks presses here.
 			if (!paused){
 				Time.timeScale = 0;
 				paused = true;

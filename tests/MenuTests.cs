@@ -44,16 +44,20 @@ public class MenuTests : GameTest
 	[InlineData("MenuLevel4", 6)] [InlineData("MenuLevel5", 7)] [InlineData("MenuLevel6", 14)]
 	[InlineData("MenuLevel1_7", 22)] [InlineData("MenuLevel2_8", 25)] [InlineData("MenuLevel3_9", 28)]
 	[InlineData("MenuLevel4_10", 30)] [InlineData("MenuLevel5_11", 33)] [InlineData("MenuLevel6_12", 37)]
-	public void InLevelMenuRestartsSelectsAndPausesTwice(string menu, int level)
+	public void InLevelMenuPausesTwiceAndRestartsOrSelectsUnpaused(string menu, int level)
 	{
 		Menu(menu, level);
 		Click("Paused", level);
 		Assert.Equal(0, Time.timeScale);
 		Click("Paused", level);
 		Assert.Equal(1, Time.timeScale);
+		Click("Paused", level);
 		Click("Restart", level);
 		Assert.Equal(2, Loads(level));
+		Assert.Equal(1, Time.timeScale);
+		Click("Paused", level);
 		Click("Select level", 3);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Theory]
