@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 public class AddScore : MonoBehaviour {
 
@@ -17,6 +18,7 @@ public class AddScore : MonoBehaviour {
 	public int tablica3;
 	public int tablica4;
 	public int ur1;
+	Dictionary<GameObject, int> stoneHits = new Dictionary<GameObject, int>();
 	
 	// Use this for initialization
 	void Start () {
@@ -83,7 +85,9 @@ public class AddScore : MonoBehaviour {
         {
 	
 		
+			stoneHits.TryGetValue(coll.gameObject, out tablica4);
 			tablica4 += 1;
+			stoneHits[coll.gameObject] = tablica4;
 			// cub 2 is removed from its second hit on, and every hit still counts a crate.
 			if(tablica4 > 1)
 			{

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Security;
+using System.Collections.Generic;
 
 /// <summary>
 /// Sits on the object that crates and the player bump into; counts crate hits and player hits, then
@@ -19,6 +20,7 @@ public class AddScore4  : MonoBehaviour {
 	public ParticleSystem booms;
 	public int ur4;
 	public GameObject ochko2;
+	Dictionary<GameObject, int> stoneHits = new Dictionary<GameObject, int>();
 //point declare
 void Start () {
 //point start
@@ -38,8 +40,8 @@ void Update () {
 if (Character.GetComponent<Scores>().scor > tablica) {
 GameOver();
 }
-// Two stone-crate hits in one frame set tablica4 to 2; resetting it here means the next hit starts
-// from 1 again.
+// tablica4 holds the hits of the stone crate hit last; each hit reads its own crate's count back,
+// so this reset does not carry over to another crate.
 if (tablica4 > 1) {
 Ochki2();
 }
@@ -74,9 +76,10 @@ tablica = (tablica -1);
 tablica3 = (tablica3 -Character.GetComponent<Scores>().scor);
 }
 if (coll.gameObject.name == "cub 2") {
+stoneHits.TryGetValue(coll.gameObject, out tablica4);
 tablica4 = (tablica4+1);
-// The first hit on a "cub 2" crate only counts; it is destroyed when the counter reaches 2 before
-// Update resets it.
+stoneHits[coll.gameObject] = tablica4;
+// The first hit on a "cub 2" crate only counts; it is destroyed when its own count reaches 2.
 if (tablica4 > 1) {
 Destroy(coll.gameObject);
 }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Security;
+using System.Collections.Generic;
 
 /// <summary>
 /// Level script with both plain crates and two-hit stone crates; the end threshold is lower than in
@@ -16,6 +17,7 @@ public class AddScore5 : MonoBehaviour {
 	public int ur5;
 	public GameObject ochko2;
 	public int tablica4;
+	Dictionary<GameObject, int> stoneHits = new Dictionary<GameObject, int>();
 
 void Start () {
 Character = GameObject.Find("Character");
@@ -57,9 +59,10 @@ tablica = (tablica -1);
 tablica3 = (tablica3 -Character.GetComponent<Scores>().scor);
 }
 if (coll.gameObject.name == "cub 2") {
+stoneHits.TryGetValue(coll.gameObject, out tablica4);
 tablica4 = (tablica4+1);
-// Unlike AddScore4, tablica4 is never reset here, so every stone crate hit after the first one
-// destroys the crate it hits.
+stoneHits[coll.gameObject] = tablica4;
+// tablica4 is this crate's own hit count, so each stone crate is destroyed on its second hit.
 if (tablica4 > 1) {
 Destroy(coll.gameObject);
 }

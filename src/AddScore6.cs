@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Security;
+using System.Collections.Generic;
 
 /// <summary>
 /// Level script with both plain crates and two-hit stone crates; this level needs the most crates
@@ -18,6 +19,7 @@ public class AddScore6  : MonoBehaviour {
 	public ParticleSystem booms;
 	public int ur6;
 	public GameObject ochko2;
+	Dictionary<GameObject, int> stoneHits = new Dictionary<GameObject, int>();
 void Start () {
 Character = GameObject.Find("Character");
 }
@@ -33,8 +35,8 @@ void Update () {
 if (Character.GetComponent<Scores>().scor > tablica) {
 GameOver();
 }
-// Resets the stone-crate counter after a second hit in the same frame, so the following hit counts
-// as a first hit again.
+// tablica4 holds the hits of the stone crate hit last; each hit reads its own crate's count back,
+// so this reset does not carry over to another crate.
 if (tablica4 > 1) {
 Ochki2();
 }
@@ -62,7 +64,9 @@ tablica = (tablica -1);
 tablica3 = (tablica3 -Character.GetComponent<Scores>().scor);
 }
 if (coll.gameObject.name == "cub 2") {
+stoneHits.TryGetValue(coll.gameObject, out tablica4);
 tablica4 = (tablica4+1);
+stoneHits[coll.gameObject] = tablica4;
 if (tablica4 > 1) {
 Destroy(coll.gameObject);
 }

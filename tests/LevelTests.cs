@@ -5,14 +5,14 @@ using Xunit;
 public class LevelTests : GameTest
 {
 	/// <summary>A level's scene with its script on the ball, and scenes 90 (its win) and 91 (its game over).</summary>
-	void Level(string script, int level, string win, string gameOver, int crates)
+	void Level(string script, int level, string win, string gameOver, int crates, int stones = 1)
 	{
 		bool stone = System.Type.GetType(script + ", Assembly-CSharp").GetField("ochko2") != null;
 		Play("scene " + level + " Level\n" +
 			"object Character : Scores\n" +
 			"object Ball : " + script + " ochko1=Fx explosion=Fx booms=Booms" + (stone ? " ochko2=Stone" : "") + "\n" +
 			Repeat("object cub 1", crates) +
-			"object cub 2\n" +
+			Repeat("object cub 2", stones) +
 			"object Trava\n" +
 			"prefab Fx\n" +
 			"prefab Stone\n" +
@@ -66,6 +66,23 @@ public class LevelTests : GameTest
 		Assert.Equal(plain, PlayerPrefs.GetInt("tablica2"));
 		Assert.Equal(stoneSaved, PlayerPrefs.GetInt("tablica4"));
 		Assert.True(PlayerPrefs.GetInt(key) > 0);
+	}
+
+	[Theory]
+	[InlineData("AddScore", 1)] [InlineData("AddScore4", 6)] [InlineData("AddScore5", 7)] [InlineData("AddScore6", 14)]
+	public void EachStoneCrateCountsItsOwnHits(string script, int level)
+	{
+		Level(script, level, "90", "Over", 0, 2);
+		Play("collide Ball : cub 2\nframe");
+		// A contact takes the first crate of the name, so the first is renamed while the second is hit.
+		GameObject first = EngineHost.Named("cub 2");
+		first.name = "hit once";
+		Play("collide Ball : cub 2\nframe");
+		first.name = "cub 2";
+		Assert.Equal(2, EngineHost.Objects.Count(g => g.name == "cub 2"));
+
+		Play("collide Ball : cub 2\nframe\ncollide Ball : cub 2\nframe");
+		Assert.Null(EngineHost.Named("cub 2"));
 	}
 
 	public static TheoryData<string, int, string> Levels = new TheoryData<string, int, string>
