@@ -24,7 +24,7 @@ public class PlayerMovement : MonoBehaviour {
     {
         // Looks up a child named "ground" under this object by path every frame; the object must
         // keep that child name.
-        isGrounded = Physics2D.Linecast(myTrans.position, GameObject.Find(name + "/ground").transform.position, LayerMask.NameToLayer("Player"));  // с помощью линии проверяем достигает ли она земли
+        isGrounded = Physics2D.Linecast(myTrans.position, GameObject.Find(name + "/ground").transform.position, ~(1 << LayerMask.NameToLayer("Player")));  // с помощью линии проверяем достигает ли она земли
         Debug.DrawLine(myTrans.position, GameObject.Find(name + "/ground").transform.position, Color.red);      // рисуем линию для видимости в окне Scene
     }
  
