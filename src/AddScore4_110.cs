@@ -77,6 +77,7 @@ PlayerPrefs.SetInt("tablica", Character.GetComponent<Scores>().scor);
 Application.LoadLevel("GameOver_lvl4_10");
 PlayerPrefs.SetInt("tablica3", Character.GetComponent<Scores>().scor);
 PlayerPrefs.SetInt("tablica2", tablica2);
+PlayerPrefs.SetInt("tablica4", Character.GetComponent<Scores>().yashikKamen);
 // GUI.Button only draws from OnGUI; called from Update it has no GUI context here.
 if (GUI.Button(new Rect(360,20,130,30), "Select level")) {
 Application.LoadLevel(3);

@@ -80,6 +80,7 @@ PlayerPrefs.SetInt("tablica", Character.GetComponent<Scores>().scor);
 Application.LoadLevel("GameOver_lvl5");
 PlayerPrefs.SetInt("tablica3", Character.GetComponent<Scores>().scor);
 PlayerPrefs.SetInt("tablica2", tablica2);
+PlayerPrefs.SetInt("tablica4", Character.GetComponent<Scores>().yashikKamen);
 }
 void NextLevel4 () {
 if(ur5 > 7) {

@@ -59,6 +59,7 @@ PlayerPrefs.SetInt("tablica", Character.GetComponent<Scores>().scor);
 Application.LoadLevel("GameOver_lvl5_11");
 PlayerPrefs.SetInt("tablica3", Character.GetComponent<Scores>().scor);
 PlayerPrefs.SetInt("tablica2", tablica2);
+PlayerPrefs.SetInt("tablica4", Character.GetComponent<Scores>().yashikKamen);
 // GUI.Button only works inside OnGUI, and this is called from Update.
 if (GUI.Button(new Rect(360,20,130,30), "Select level")) {
 Application.LoadLevel(3);
