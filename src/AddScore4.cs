@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Security;
 using System.Collections.Generic;
 
 /// <summary>
@@ -7,7 +6,6 @@ using System.Collections.Generic;
 /// saves totals and loads the game-over or next-level scene.
 /// </summary>
 public class AddScore4  : MonoBehaviour {
-//point declare
 	public GameObject Character;
 	public GameObject ochko1;
 	public GameObject explosion;
@@ -21,22 +19,16 @@ public class AddScore4  : MonoBehaviour {
 	public int ur4;
 	public GameObject ochko2;
 	Dictionary<GameObject, int> stoneHits = new Dictionary<GameObject, int>();
-//point declare
 void Start () {
-//point start
 Character = GameObject.Find("Character");
-//point start
 }
 
 void FixedUpdate () {
-//point fixedupdate
 if (ur4 > 11) {
 NextLevel4();
 }
-//point fixedupdate
 }
 void Update () {
-//point update
 if (Character.GetComponent<Scores>().scor > tablica) {
 GameOver();
 }
@@ -45,16 +37,13 @@ GameOver();
 if (tablica4 > 1) {
 Ochki2();
 }
-//point update
 }
 void OnCollisionEnter2D (Collision2D coll) {
-//point collision
 if (coll.gameObject.name == "cub 1") {
 Destroy(coll.gameObject);
 Instantiate(ochko1, transform.position, transform.rotation);
 Instantiate(explosion, transform.position, transform.rotation);
 Instantiate(booms, transform.position, transform.rotation);
-//point 2
 
 tablica2 = (tablica2+1);
 
@@ -88,7 +77,6 @@ Instantiate(booms, transform.position, transform.rotation);
 Instantiate(explosion, transform.position, transform.rotation);
 Character.GetComponent<Scores>().yashikKamen = (Character.GetComponent<Scores>().yashikKamen+2);
 }
-//point collision
 }
 void Ochki2 () {
 tablica4 = 0;

@@ -1,11 +1,9 @@
 using UnityEngine;
-using System.Security;
 
 /// <summary>
 /// Same crate and hit counting as AddScore4, but only plain crates count, stone crates are ignored.
 /// </summary>
 public class AddScore4_110  : MonoBehaviour {
-//point declare
 	public GameObject Character;
 	public GameObject ochko1;
 	public GameObject explosion;
@@ -15,35 +13,26 @@ public class AddScore4_110  : MonoBehaviour {
 	public int tablica3;
 	public ParticleSystem booms;
 	public int ur10;
-//point declare
 void Start () {
-//point start
 Character = GameObject.Find("Character");
-//point start
 }
 
 void FixedUpdate () {
-//point fixedupdate
 if (ur10 > 5) {
 NextLevel2();
 }
-//point fixedupdate
 }
 void Update () {
-//point update
 if (Character.GetComponent<Scores>().scor > tablica) {
 GameOver();
 }
-//point update
 }
 void OnCollisionEnter2D (Collision2D coll) {
-//point collision
 if (coll.gameObject.name == "cub 1") {
 Destroy(coll.gameObject);
 Instantiate(ochko1, transform.position, transform.rotation);
 Instantiate(explosion, transform.position, transform.rotation);
 Instantiate(booms, transform.position, transform.rotation);
-//point 2
 
 tablica2 = (tablica2+1);
 
@@ -64,7 +53,6 @@ if (coll.gameObject.name == "Trava") {
 tablica = (tablica -1);
 tablica3 = (tablica3 -Character.GetComponent<Scores>().scor);
 }
-//point collision
 }
 void GameOver () {
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Security;
 
 /// <summary>
 /// Counts plain crates only, with the shortest goal of these levels.

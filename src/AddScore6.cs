@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Security;
 using System.Collections.Generic;
 
 /// <summary>
