@@ -27,7 +27,7 @@ public class AddScore2 : MonoBehaviour {
 		// More than seven crates in ur2 advances to the next level.
 		if(ur2 > 7)
 		{
-			NextLevel2();
+			NextLevel();
 		}
 	}
 	// Update is called once per frame
@@ -86,7 +86,7 @@ public class AddScore2 : MonoBehaviour {
 		}
 	}
 	
-	void NextLevel2()
+	void NextLevel()
 	{
 		if(ur2>7)
 		{

@@ -27,7 +27,7 @@ public class AddScore2_8 : MonoBehaviour {
 		// More than nine crates in ur8 advances the level.
 		if(ur8 > 9)
 		{
-			NextLevel2();
+			NextLevel();
 		}
 	}
 	// Update is called once per frame
@@ -86,7 +86,7 @@ public class AddScore2_8 : MonoBehaviour {
 		}
 	}
 	
-	void NextLevel2()
+	void NextLevel()
 	{
 		if(ur8>9)
 		{

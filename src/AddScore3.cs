@@ -27,7 +27,7 @@ public class AddScore3 : MonoBehaviour {
 		// More than nine crates in ur3 advances the level.
 		if(ur3 > 9)
 		{
-			NextLevel3();
+			NextLevel();
 		}
 	}
 
@@ -82,7 +82,7 @@ public class AddScore3 : MonoBehaviour {
 		
 	}
 	
-	void NextLevel3()
+	void NextLevel()
 	{
 		if(ur3>9)
 		{

@@ -27,7 +27,7 @@ public class AddScore3_9 : MonoBehaviour {
 		// Only three crates are needed here, with ur9 above 2.
 		if(ur9 > 2)
 		{
-			NextLevel2();
+			NextLevel();
 		}
 	}
 	// Update is called once per frame
@@ -85,7 +85,7 @@ public class AddScore3_9 : MonoBehaviour {
 		}
 	}
 	
-	void NextLevel2()
+	void NextLevel()
 	{
 		if(ur9>2)
 		{

@@ -25,7 +25,7 @@ Character = GameObject.Find("Character");
 
 void FixedUpdate () {
 if (ur4 > 11) {
-NextLevel4();
+NextLevel();
 }
 }
 void Update () {
@@ -95,7 +95,7 @@ PlayerPrefs.SetInt("tablica3", Character.GetComponent<Scores>().scor);
 PlayerPrefs.SetInt("tablica2", tablica2);
 PlayerPrefs.SetInt("tablica4", Character.GetComponent<Scores>().yashikKamen);
 }
-void NextLevel4 () {
+void NextLevel () {
 if(ur4 > 11) {
 // Build index 12 is the scene after this level; the saves below run either way.
 Application.LoadLevel(12);

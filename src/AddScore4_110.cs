@@ -19,7 +19,7 @@ Character = GameObject.Find("Character");
 
 void FixedUpdate () {
 if (ur10 > 5) {
-NextLevel2();
+NextLevel();
 }
 }
 void Update () {
@@ -72,7 +72,7 @@ Application.LoadLevel(3);
 }
 }
 
-void NextLevel2 () {
+void NextLevel () {
 if(ur10 > 5) {
 // Build index 36 follows this level.
 Application.LoadLevel(36);

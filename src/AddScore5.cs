@@ -25,7 +25,7 @@ Character = GameObject.Find("Character");
 void FixedUpdate () {
 // With no stone crates, 8 plain crates end the level; each stone crate stands in for two.
 if (ur5 > 7) {
-NextLevel4();
+NextLevel();
 }
 }
 void Update () {
@@ -81,7 +81,7 @@ PlayerPrefs.SetInt("tablica3", Character.GetComponent<Scores>().scor);
 PlayerPrefs.SetInt("tablica2", tablica2);
 PlayerPrefs.SetInt("tablica4", Character.GetComponent<Scores>().yashikKamen);
 }
-void NextLevel4 () {
+void NextLevel () {
 if(ur5 > 7) {
 // Build index 11 follows this level; the saves below run whether or not it loads.
 Application.LoadLevel(11);

@@ -19,7 +19,7 @@ Character = GameObject.Find("Character");
 void FixedUpdate () {
 // The level ends after 4 plain crates.
 if (ur11 > 3) {
-NextLevel2();
+NextLevel();
 }
 }
 void Update () {
@@ -65,7 +65,7 @@ Application.LoadLevel(3);
 }
 }
 
-void NextLevel2 () {
+void NextLevel () {
 if(ur11 > 3) {
 // Build index 35 is the next scene.
 Application.LoadLevel(35);

@@ -26,7 +26,7 @@ Character = GameObject.Find("Character");
 void FixedUpdate () {
 // The level needs more than 15 points: 16 plain crates, or fewer when stone crates add 2 each.
 if (ur6 > 15) {
-NextLevel7();
+NextLevel();
 }
 }
 void Update () {
@@ -87,7 +87,7 @@ PlayerPrefs.SetInt("tablica3", Character.GetComponent<Scores>().scor);
 PlayerPrefs.SetInt("tablica2", tablica2);
 PlayerPrefs.SetInt("tablica4", Character.GetComponent<Scores>().yashikKamen);
 }
-void NextLevel7 () {
+void NextLevel () {
 if(ur6 > 15) {
 // Build index 15 follows this level.
 Application.LoadLevel(15);
