@@ -77,7 +77,7 @@ public class AddScore : MonoBehaviour {
 	   else if(coll.gameObject.name == "Trava")
 		{
 			tablica -= 1;
-			tablica3 += -Character.GetComponent<Scores>().scor;
+			tablica3 -= Character.GetComponent<Scores>().scor;
 		}
 		
 	

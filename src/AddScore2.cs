@@ -68,7 +68,7 @@ public class AddScore2 : MonoBehaviour {
 	  else if(coll.gameObject.name == "Trava")
 		{
 			tablica -= 1;
-			tablica3 += -Character.GetComponent<Scores>().scor;
+			tablica3 -= Character.GetComponent<Scores>().scor;
 		}
     }
 	void GameOver()

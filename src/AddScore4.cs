@@ -45,28 +45,28 @@ Instantiate(ochko1, transform.position, transform.rotation);
 Instantiate(explosion, transform.position, transform.rotation);
 Instantiate(booms, transform.position, transform.rotation);
 
-tablica2 = (tablica2+1);
+tablica2++;
 
 
-Character.GetComponent<Scores>().yashikov = (Character.GetComponent<Scores>().yashikov+1);
+Character.GetComponent<Scores>().yashikov++;
 // Stone crates add 2 each to yashikKamen, so two stone crates and 8 plain crates give 12 and end
 // the level.
-ur4 = (Character.GetComponent<Scores>().yashikov + Character.GetComponent<Scores>().yashikKamen);
+ur4 = Character.GetComponent<Scores>().yashikov + Character.GetComponent<Scores>().yashikKamen;
 }
 if (coll.gameObject.name == "Character") {
-Character.GetComponent<Scores>().scor = (Character.GetComponent<Scores>().scor+1);
-tablica = (tablica + 1);
+Character.GetComponent<Scores>().scor++;
+tablica += 1;
 
-tablica3 = (tablica3 + Character.GetComponent<Scores>().scor);
+tablica3 += Character.GetComponent<Scores>().scor;
 }
 else 
 if (coll.gameObject.name == "Trava") {
-tablica = (tablica -1);
-tablica3 = (tablica3 -Character.GetComponent<Scores>().scor);
+tablica -= 1;
+tablica3 -= Character.GetComponent<Scores>().scor;
 }
 if (coll.gameObject.name == "cub 2") {
 stoneHits.TryGetValue(coll.gameObject, out tablica4);
-tablica4 = (tablica4+1);
+tablica4++;
 stoneHits[coll.gameObject] = tablica4;
 // The first hit on a "cub 2" crate only counts; it is destroyed when its own count reaches 2.
 if (tablica4 > 1) {
@@ -75,7 +75,7 @@ Destroy(coll.gameObject);
 Instantiate(ochko2, transform.position, transform.rotation);
 Instantiate(booms, transform.position, transform.rotation);
 Instantiate(explosion, transform.position, transform.rotation);
-Character.GetComponent<Scores>().yashikKamen = (Character.GetComponent<Scores>().yashikKamen+2);
+Character.GetComponent<Scores>().yashikKamen += 2;
 }
 }
 void Ochki2 () {

@@ -34,24 +34,24 @@ Instantiate(ochko1, transform.position, transform.rotation);
 Instantiate(explosion, transform.position, transform.rotation);
 Instantiate(booms, transform.position, transform.rotation);
 
-tablica2 = (tablica2+1);
+tablica2++;
 
 
-Character.GetComponent<Scores>().yashikov = (Character.GetComponent<Scores>().yashikov+1);
+Character.GetComponent<Scores>().yashikov++;
 // Read straight from yashikov, so crates counted in earlier scenes on the same Character also
 // count here.
-ur10 = (Character.GetComponent<Scores>().yashikov);
+ur10 = Character.GetComponent<Scores>().yashikov;
 }
 if (coll.gameObject.name == "Character") {
-Character.GetComponent<Scores>().scor = (Character.GetComponent<Scores>().scor+1);
-tablica = (tablica + 1);
+Character.GetComponent<Scores>().scor++;
+tablica += 1;
 
-tablica3 = (tablica3 + Character.GetComponent<Scores>().scor);
+tablica3 += Character.GetComponent<Scores>().scor;
 }
 else 
 if (coll.gameObject.name == "Trava") {
-tablica = (tablica -1);
-tablica3 = (tablica3 -Character.GetComponent<Scores>().scor);
+tablica -= 1;
+tablica3 -= Character.GetComponent<Scores>().scor;
 }
 }
 void GameOver () {

@@ -35,19 +35,19 @@ Destroy(coll.gameObject);
 Instantiate(ochko1, transform.position, transform.rotation);
 Instantiate(explosion, transform.position, transform.rotation);
 Instantiate(booms, transform.position, transform.rotation);
-tablica2 = (tablica2+1);
-Character.GetComponent<Scores>().yashikov = (Character.GetComponent<Scores>().yashikov+1);
-ur11 = (Character.GetComponent<Scores>().yashikov);
+tablica2++;
+Character.GetComponent<Scores>().yashikov++;
+ur11 = Character.GetComponent<Scores>().yashikov;
 }
 if (coll.gameObject.name == "Character") {
-Character.GetComponent<Scores>().scor = (Character.GetComponent<Scores>().scor+1);
-tablica = (tablica + 1);
-tablica3 = (tablica3 + Character.GetComponent<Scores>().scor);
+Character.GetComponent<Scores>().scor++;
+tablica += 1;
+tablica3 += Character.GetComponent<Scores>().scor;
 }
 else 
 if (coll.gameObject.name == "Trava") {
-tablica = (tablica -1);
-tablica3 = (tablica3 -Character.GetComponent<Scores>().scor);
+tablica -= 1;
+tablica3 -= Character.GetComponent<Scores>().scor;
 }
 }
 void GameOver () {

@@ -47,24 +47,24 @@ Destroy(coll.gameObject);
 Instantiate(ochko1, transform.position, transform.rotation);
 Instantiate(explosion, transform.position, transform.rotation);
 Instantiate(booms, transform.position, transform.rotation);
-tablica2 = (tablica2+1);
-Character.GetComponent<Scores>().yashikov = (Character.GetComponent<Scores>().yashikov+1);
+tablica2++;
+Character.GetComponent<Scores>().yashikov++;
 // Stone-crate points only show up in ur6 the next time a plain crate is destroyed.
-ur6 = (Character.GetComponent<Scores>().yashikov + Character.GetComponent<Scores>().yashikKamen);
+ur6 = Character.GetComponent<Scores>().yashikov + Character.GetComponent<Scores>().yashikKamen;
 }
 if (coll.gameObject.name == "Character") {
-Character.GetComponent<Scores>().scor = (Character.GetComponent<Scores>().scor+1);
-tablica = (tablica + 1);
-tablica3 = (tablica3 + Character.GetComponent<Scores>().scor);
+Character.GetComponent<Scores>().scor++;
+tablica += 1;
+tablica3 += Character.GetComponent<Scores>().scor;
 }
 else 
 if (coll.gameObject.name == "Trava") {
-tablica = (tablica -1);
-tablica3 = (tablica3 -Character.GetComponent<Scores>().scor);
+tablica -= 1;
+tablica3 -= Character.GetComponent<Scores>().scor;
 }
 if (coll.gameObject.name == "cub 2") {
 stoneHits.TryGetValue(coll.gameObject, out tablica4);
-tablica4 = (tablica4+1);
+tablica4++;
 stoneHits[coll.gameObject] = tablica4;
 if (tablica4 > 1) {
 Destroy(coll.gameObject);
@@ -72,7 +72,7 @@ Destroy(coll.gameObject);
 Instantiate(ochko2, transform.position, transform.rotation);
 Instantiate(booms, transform.position, transform.rotation);
 Instantiate(explosion, transform.position, transform.rotation);
-Character.GetComponent<Scores>().yashikKamen = (Character.GetComponent<Scores>().yashikKamen+2);
+Character.GetComponent<Scores>().yashikKamen += 2;
 }
 }
 void Ochki2 () {
