@@ -7,11 +7,8 @@ public class ScoreShadow : MonoBehaviour {
 
 	void Awake () 
 	{
-        Vector3 index = transform.position;
-		
 		// Sits just below the copied text, with z one less, to act as its shadow.
-		index = new Vector3( guiCopy.transform.position.x, guiCopy.transform.position.y - 0.005f, guiCopy.transform.position.z - 1f);
-		transform.position = index;
+		transform.position = new Vector3( guiCopy.transform.position.x, guiCopy.transform.position.y - 0.005f, guiCopy.transform.position.z - 1f);
 	}
 	
 	void Update () 

@@ -9,7 +9,7 @@ public class Scores : MonoBehaviour {
 	void OnGUI() {
 		
         
-        GUI.Button(new Rect(Screen.width/1-100, 10, 100, 40), "Touch ball: " + scor);
-		GUI.Button(new Rect(Screen.width/1-100, 50, 100, 40), "box: " + (yashikov + yashikKamen));
+        GUI.Button(new Rect(Screen.width-100, 10, 100, 40), "Touch ball: " + scor);
+		GUI.Button(new Rect(Screen.width-100, 50, 100, 40), "box: " + (yashikov + yashikKamen));
 }
 }
